@@ -47,7 +47,6 @@ public class Essentials : MonoBehaviour
     public static void genRandomByMinValue(int[] array, int numOfGroup, int minOfGroup)
     {
         int count = 0;
-        int rand;
         for (int i = 0; i < numOfGroup; i++)
         {
             for (int j = 0; j < minOfGroup; j++)
@@ -58,8 +57,7 @@ public class Essentials : MonoBehaviour
         }
         for (int i = count; i < array.Length; i++)
         {
-            rand = Random.Range(0, numOfGroup);
-            array[i] = rand;
+            array[i] = Random.Range(0, numOfGroup);
         }
         // Fisher-Yates shuffle. Random.Range(int,int) excludes max, so randomIndex is from i to
         // Length-1, and an item may stay put.
