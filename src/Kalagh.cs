@@ -10,7 +10,7 @@ public class Kalagh : MonoBehaviour
     [HideInInspector]
     public IEnumerator changeFaceIE;
     private SpriteRenderer mySR;
-    private bool isplayMusic;
+    private bool isHealing;
     void Start()
     {
         changeFaceIE = changeFace();
@@ -21,13 +21,13 @@ public class Kalagh : MonoBehaviour
 
     public void OnCollisionEnter2D(Collision2D target)
     {
-        // isplayMusic stops later collisions from restarting the heal.
-        if (target.transform.tag == "Player" && !isplayMusic)
+        // isHealing stops later collisions from restarting the heal.
+        if (target.transform.tag == "Player" && !isHealing)
         {
             // Exactly three. Any other count shows the dialog.
             if (target.gameObject.GetComponent<Player>().numOfEquipment == 3)
             {
-                isplayMusic = true;
+                isHealing = true;
                 StopCoroutine(changeFaceIE);
                 mySR.sprite = kalaghSprite;
                 SoundManager.instance.playKalghe();

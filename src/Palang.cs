@@ -17,7 +17,7 @@ public class Palang : MonoBehaviour
     /// <summary>
     /// Guards against repeat collisions restarting the heal.
     /// </summary>
-    private bool isplayMusic;
+    private bool isHealing;
 
     void Start()
     {
@@ -27,11 +27,11 @@ public class Palang : MonoBehaviour
     }
     public void OnCollisionEnter2D(Collision2D target)
     {
-        if (target.transform.tag == "Player" && !isplayMusic)
+        if (target.transform.tag == "Player" && !isHealing)
         {
             if (target.gameObject.GetComponent<Player>().numOfEquipment == 3)
             {
-                isplayMusic = true;
+                isHealing = true;
                 StopCoroutine(changeFaceIE);
                 mySR.sprite = PalangSprite;
                 SoundManager.instance.playPalange();
